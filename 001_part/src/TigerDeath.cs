@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+public class TigerDeath : MonoBehaviour
+{
+
+    public GameObject tiger;
+    public GameObject ShowProtectChicken;
+    public GameObject CameraFollow;
+
+    private bool tag = true;
+    // Update is called once per frame
+    void Update()
+    {
+        if (!tiger && tag)
+        {
+            Invoke("ProtectChicken", 1f);
+            tag = false;
+            CameraFollow.GetComponent<MyCameraFollow>().enabled = true;
+        }
+    }
+
+
+    void ProtectChicken()
+    {
+        ShowProtectChicken.SetActive(true);
+
+        Time.timeScale = 0;
+    }
+}

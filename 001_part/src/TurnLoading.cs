@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class TurnLoading : MonoBehaviour {
+
+	public void Loading()
+	{
+		Application.LoadLevel("Loading");
+	}
+}

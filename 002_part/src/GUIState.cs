@@ -1,0 +1,5 @@
+public enum GUIState
+{
+    MainUI,
+    Loading
+}

@@ -23,17 +23,15 @@ public class ItemDetectArea : MonoBehaviour
 
         if (c.gameObject.tag == "HeroItem" || c.gameObject.tag == "ChickenItem") {
             Debug.Log("xmv" + c.gameObject.tag);
-            // This flag is overwritten by every item that enters, even when a move target is
-            // already set. 0 means HeroItem, 1 means ChickenItem.
-            if (c.gameObject.tag == "HeroItem")
-                GlobalScript.g_hero_chicken_item = 0;
-            else
-                GlobalScript.g_hero_chicken_item = 1;
-
-            // The first item to enter stays the move target until an item leaves.
+            // The first item to enter stays the move target until it leaves. The flag is set with
+            // it: 0 means HeroItem, 1 means ChickenItem.
             if (controller.targetMoveTo == null)
             {
                 controller.targetMoveTo = c.gameObject;
+                if (c.gameObject.tag == "HeroItem")
+                    GlobalScript.g_hero_chicken_item = 0;
+                else
+                    GlobalScript.g_hero_chicken_item = 1;
             } 
            
         }
@@ -50,10 +48,10 @@ public class ItemDetectArea : MonoBehaviour
 
     }
     void OnTriggerExit(Collider c) {
-        if (c.gameObject.tag == "HeroItem" || c.gameObject.tag == "ChickenItem")
+        if ((c.gameObject.tag == "HeroItem" || c.gameObject.tag == "ChickenItem") && c.gameObject == controller.targetMoveTo)
         {
             controller.targetMoveTo = null;     
-            // Any item leaving also hides HeroPower.
+            // Only the move target's leaving clears it and hides HeroPower.
             HeroPower.SetActive(false);        
         }
         else if (c.gameObject.tag == "Keys")

@@ -142,11 +142,13 @@ public class JSSceneManager : UnityEngine.MonoBehaviour
     public virtual void TransactionPurchased(string productIdentifier)
     {
         message = "交易成功！";
+        guiState = GUIState.MainUI;
     }
 
     public virtual void TransactionFailed(string productIdentifier, string errorMessage)
     {
         message = "交易失败！";
+        guiState = GUIState.MainUI;
     }
 
     public virtual void TransactionRestored(string productIdentifier)
@@ -158,6 +160,7 @@ public class JSSceneManager : UnityEngine.MonoBehaviour
     public virtual void TransactionCancelled(string productIdentifier)
     {
         message = "交易被取消！";
+        guiState = GUIState.MainUI;
     }
 
     public virtual void RestoreCompleted()

@@ -35,7 +35,8 @@ public class Loading : MonoBehaviour {
 				id = itemId * 1000 + 1001 + cellId;
 			}else
 				if(id>=11){
-					itemId = itemId+1000;
+					itemId = itemId+1;
+					cellId = 0;
 					id = itemId * 1000 + 1001 + cellId;
 			    }
 			PlayerPrefs.SetInt ("CurrItemId", itemId);

@@ -43,30 +43,17 @@ namespace UnityEngine
             return base.GetHashCode();
         }
 
+        // The scripts destroy GameObjects only.
         public static void Destroy(Object obj)
         {
-            if (obj is GameObject go)
-                go.DestroyTree();
-            else if (obj is Component component && obj)
-            {
-                if (component is Behaviour behaviour && behaviour.gameObject.activeInHierarchy)
-                    behaviour.Activate(false);
-                component.gameObject.components.Remove(component);
-                component.destroyed = true;
-            }
+            (obj as GameObject)?.DestroyTree();
         }
 
-        // Clones a GameObject's hierarchy with its components; fields that point inside it are pointed at the copies.
+        // Clones a GameObject's hierarchy with its components.
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             GameObject source = (GameObject)original;
-            Dictionary<Object, Object> copies = new Dictionary<Object, Object>();
-            GameObject clone = source.CloneTree(copies);
-            foreach (Behaviour behaviour in copies.Values.OfType<Behaviour>())
-                for (Type type = behaviour.GetType(); type != typeof(Behaviour); type = type.BaseType)
-                    foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        if (field.GetValue(behaviour) is Object value && copies.TryGetValue(value, out Object copy))
-                            field.SetValue(behaviour, copy);
+            GameObject clone = source.CloneTree();
             clone.name = source.name + "(Clone)";
             clone.transform.position = position;
             clone.transform.rotation = rotation;
@@ -78,10 +65,6 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name, params Type[] components)
         {
@@ -177,21 +160,16 @@ namespace UnityEngine
             StandIn.objects.Remove(this);
         }
 
-        internal GameObject CloneTree(Dictionary<Object, Object> copies)
+        internal GameObject CloneTree()
         {
             GameObject clone = new GameObject(name) { tag = tag, activeSelf = false };
             clone.components.Clear();
-            copies[this] = clone;
             foreach (Component component in components)
-            {
-                Component copy = component.CloneFor(clone);
-                copies[component] = copy;
-                clone.components.Add(copy);
-            }
-            clone.transform = (Transform)copies[transform];
+                clone.components.Add(component.CloneFor(clone));
+            clone.transform = (Transform)clone.components[0];
             foreach (Transform child in transform)
             {
-                GameObject childClone = child.gameObject.CloneTree(copies);
+                GameObject childClone = child.gameObject.CloneTree();
                 childClone.activeSelf = child.gameObject.activeSelf;
                 childClone.transform.Attach(clone.transform);
             }

@@ -26,13 +26,13 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             foreach (AsyncOperation load in loads.ToArray())
                 load.Advance();
-            foreach (Behaviour behaviour in Running())
+            foreach (Behaviour behaviour in Behaviours())
                 if (!behaviour.started && behaviour.running)
                 {
                     behaviour.started = true;
                     behaviour.Send("Start");
                 }
-            foreach (Behaviour behaviour in Running())
+            foreach (Behaviour behaviour in Behaviours())
                 if (behaviour.running)
                     behaviour.Send("Update");
             foreach (var invocation in invocations.ToArray())
@@ -46,7 +46,7 @@ namespace UnityEngine
                 if (coroutine.Ready())
                     coroutine.Step();
             Drawn.Clear();
-            foreach (Behaviour behaviour in Running())
+            foreach (Behaviour behaviour in Behaviours())
                 if (behaviour.running)
                     behaviour.Send("OnGUI");
             clicks.Clear();
@@ -78,9 +78,10 @@ namespace UnityEngine
             EasyStoreKit.Reset();
         }
 
-        static Behaviour[] Running()
+        // A snapshot: each loop checks that a behaviour is still running when its turn comes.
+        static Behaviour[] Behaviours()
         {
-            return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Behaviour>().Where(b => b.enabled).ToArray();
+            return objects.SelectMany(o => o.components).OfType<Behaviour>().ToArray();
         }
 
         internal static void Invoke(MonoBehaviour owner, string method, float time)

@@ -292,14 +292,15 @@ public class PlayTests : Scene
         Assert.Equal(0, Time.timeScale);
         Assert.True(task.GetComponent<Animator>().GetBool("Pop"));
 
-        GameObject panel = Inactive("Panel"), hint = Inactive("Here");
+        GameObject panel = Inactive("Panel"), shown = new GameObject("Show"), hint = Inactive("Here");
         Show show = panel.AddComponent<Show>();
-        show.show = panel;
+        show.show = shown;
         show.here = hint;
         Time.timeScale = 1;
         panel.SetActive(true);
         Assert.Equal(0, Time.timeScale);
         show.OnPointerEnter(new UnityEngine.EventSystems.PointerEventData());
+        Assert.False(shown.activeSelf);
         Assert.Equal(1, Time.timeScale);
         Frames(1, 4f);
         Assert.False(hint.activeSelf);

@@ -18,6 +18,7 @@ public class Show : MonoBehaviour,  IPointerClickHandler, IEventSystemHandler, I
     public void OnPointerEnter(PointerEventData eventData)
     {
         show.SetActive(false);
+        Time.timeScale = 1;
         Invoke("MoveToHere", 5);
         
     }

@@ -96,7 +96,7 @@ public class MoveCurrItemToCenter : MonoBehaviour {
 		{
 			endPosition_x = 0;
 		}
-		else if(endPosition_x<0 - ITEM_COUNT*1920)
+		else if(endPosition_x<0 - (ITEM_COUNT - 1 )*1920)
 		{
 			endPosition_x = 0 - (ITEM_COUNT - 1 )*1920;
 		}

@@ -13,7 +13,7 @@ public class Score : MonoBehaviour {
     void Start () {
         txt = transform.GetComponent<Text>();
         //分数动画初始为关
-        val = 0;
+        val = GlobalScript.g_score;
         animator = transform.GetComponent<Animator>();
         txt.text = GlobalScript.g_score.ToString();
 

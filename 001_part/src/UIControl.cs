@@ -32,6 +32,7 @@ public class UIControl : MonoBehaviour
             }
         }
         playGameCount++;
+        PlayerPrefs.SetInt("PlayGameCount", playGameCount);
     }
 
     /* 打开购物车的画面 */

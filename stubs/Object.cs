@@ -221,6 +221,24 @@ namespace UnityEngine
             set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
         }
 
+        // Degrees in [0, 360), undoing Quaternion.Euler's order.
+        public Vector3 localEulerAngles
+        {
+            get
+            {
+                Quaternion q = localRotation;
+                double x = Math.Asin(Math.Max(-1, Math.Min(1, 2 * (q.w * q.x - q.y * q.z))));
+                double y = Math.Atan2(2 * (q.w * q.y + q.x * q.z), 1 - 2 * (q.x * q.x + q.y * q.y));
+                double z = Math.Atan2(2 * (q.w * q.z + q.x * q.y), 1 - 2 * (q.x * q.x + q.z * q.z));
+                return new Vector3(Degrees(x), Degrees(y), Degrees(z));
+            }
+        }
+
+        static float Degrees(double radians)
+        {
+            return (float)((radians * 180 / Math.PI % 360 + 360) % 360);
+        }
+
         public Quaternion rotation
         {
             get { return localRotation; }

@@ -13,7 +13,7 @@ public class UIRolling : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        transform.localRotation = Quaternion.Euler(transform.localRotation.x, rectTransform.position.x*rollSpd, transform.localRotation.z);
+        transform.localRotation = Quaternion.Euler(transform.localEulerAngles.x, rectTransform.position.x*rollSpd, transform.localEulerAngles.z);
     }
 
 }

@@ -15,9 +15,8 @@ public class JSSceneManager : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        var self = this;
         // Handlers are subscribed before identifiers are assigned.
-        self.ConfigureStoreKitEvents();
+        ConfigureStoreKitEvents();
         EasyStoreKit.AssignIdentifiers(this.productIdentifiers);
     }
 
@@ -27,20 +26,18 @@ public class JSSceneManager : UnityEngine.MonoBehaviour
 
     public virtual void OnGUI()
     {
-        var self = this;
         UnityEngine.GUI.skin.button.wordWrap = true;
         UnityEngine.GUI.skin.label.wordWrap = true;
         // Only one state is drawn per frame, so Loading hides every button.
-        var state = guiState;
-        if (state == GUIState.Loading)
+        if (guiState == GUIState.Loading)
         {
-                self.ShowLoadingUI();
+            ShowLoadingUI();
         }
         else
         {
-            if (state == GUIState.MainUI)
+            if (guiState == GUIState.MainUI)
             {
-                    self.ShowMainUI();
+                ShowMainUI();
             }
         }
     }

@@ -7,7 +7,7 @@ public class MoveCurrItemToCenter : MonoBehaviour {
 	private int item_id;
 	private float endPosition_x;
 	private float beginPosition_x;
-	private bool tag;
+	private bool moving;
 	private int[] CellOffsetPos = new int[]{84,304,384,583,649,905,925,1108,1226,1360,1500,1580};
 	private float t;
 	
@@ -59,7 +59,7 @@ public class MoveCurrItemToCenter : MonoBehaviour {
 		}
 		Invoke("SetItemPosition",1f);
 		
-		tag = false;
+		moving = false;
 	}
 	
 	private void SetItemPosition()
@@ -102,16 +102,16 @@ public class MoveCurrItemToCenter : MonoBehaviour {
 		}
 		beginPosition_x = myRectTransform.anchoredPosition.x;
 		t = 0;
-		tag = true;
+		moving = true;
 		begin = new Vector2(beginPosition_x,0);  
 		end = new Vector2(endPosition_x,0);  
 	}
 	void Update () {
-		if (tag) {
+		if (moving) {
 			t = t+Time.deltaTime;
 			myRectTransform.anchoredPosition = Vector2.Lerp (begin, end, t);
 			if (t >= 1) {
-				tag = false;
+				moving = false;
 			}
 		}
 	}

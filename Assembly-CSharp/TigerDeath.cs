@@ -9,14 +9,14 @@ public class TigerDeath : MonoBehaviour
     public GameObject ShowProtectChicken;
     public GameObject CameraFollow;
 
-    private bool tag = true;
+    private bool waitingForDeath = true;
     // Update is called once per frame
     void Update()
     {
-        if (!tiger && tag)
+        if (!tiger && waitingForDeath)
         {
             Invoke("ProtectChicken", 1f);
-            tag = false;
+            waitingForDeath = false;
             CameraFollow.GetComponent<MyCameraFollow>().enabled = true;
         }
     }

@@ -11,14 +11,14 @@ public class WormDeath : MonoBehaviour
     public GameObject attack;
     public GameObject follow;
 
-    private bool tag = true;
+    private bool waitingForDeath = true;
     // Update is called once per frame
     void Update()
     {
-        if (!worm && tag)
+        if (!worm && waitingForDeath)
         {
             Invoke("ShowHuang", 4f);
-            tag = false;
+            waitingForDeath = false;
             createworm3.GetComponent<ShowKill>().CreateWormBegin();
         }
 

@@ -46,9 +46,9 @@ public class ItemSet : MonoBehaviour {
 
 		if (itemId > 0) {
 			if (HasStarSum >= (int)(itemId * 36 *8.8f/10) && ItemStarTotal[itemId - 1] > 31) {
-				transform.gameObject.transform.GetComponent<Button> ().interactable = true;
+				GetComponent<Button> ().interactable = true;
 			} else {
-				transform.gameObject.transform.GetComponent<Button> ().interactable = false;
+				GetComponent<Button> ().interactable = false;
 			}
 		}
 	}

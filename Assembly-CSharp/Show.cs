@@ -3,7 +3,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
-public class Show : MonoBehaviour,  IPointerClickHandler, IEventSystemHandler, IPointerDownHandler, IPointerEnterHandler,IPointerExitHandler, IPointerUpHandler {
+public class Show : MonoBehaviour,  IPointerClickHandler, IPointerDownHandler, IPointerEnterHandler,IPointerExitHandler, IPointerUpHandler {
     public GameObject show;
     public GameObject here;
 

@@ -22,7 +22,7 @@ public class UIControl : MonoBehaviour
         int playGameCount = PlayerPrefs.GetInt("PlayGameCount");
         if(playGameCount <= 0)
         {
-            if((float)Screen.width / (float)Screen.height > 1.7f)
+            if((float)Screen.width / Screen.height > 1.7f)
             {
                 PlayerPrefs.SetInt("ScareView", 1);// 16 - 9 的屏幕 非ipad
             }
@@ -46,8 +46,8 @@ public class UIControl : MonoBehaviour
         }
         if (obj)
         {
-            obj.gameObject.SetActive(true);
-            obj.gameObject.GetComponent<Animator>().SetBool("Open", true);
+            obj.SetActive(true);
+            obj.GetComponent<Animator>().SetBool("Open", true);
         }
     }
     // Update is called once per frame

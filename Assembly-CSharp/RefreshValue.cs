@@ -22,12 +22,11 @@ public class RefreshValue : MonoBehaviour {
 	}
 	public void RefreshVal()
 	{
-		int temp = 0;
-		temp = PlayerPrefs.GetInt(RefreshName);
-		txt.text = temp + "";
-		if(temp!=val)
+		int value = PlayerPrefs.GetInt(RefreshName);
+		txt.text = value + "";
+		if(value!=val)
 		{
-			val = temp;
+			val = value;
 			txt.text = PlayerPrefs.GetInt(RefreshName) + "";
 			audio.Play ();
 			animator.SetBool("Open", true);

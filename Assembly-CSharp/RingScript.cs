@@ -22,9 +22,8 @@ public class RingScript : MonoBehaviour
 
     void OnClick()
     {
-        int val = 0;
         //获取《玄武戒》的个数
-        val = PlayerPrefs.GetInt("Ring");
+        int val = PlayerPrefs.GetInt("Ring");
         //获取ringAffect
         ringAffect = PlayerPrefs.GetInt("RingAffect");
         //当此武器还有并此武器的主动技能时未处于实用状态

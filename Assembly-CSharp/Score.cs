@@ -8,7 +8,6 @@ public class Score : MonoBehaviour {
     Text txt;
     private Animator animator;
     private int val;
-    private int value;
     // Use this for initialization
     void Start () {
         txt = transform.GetComponent<Text>();
@@ -23,10 +22,9 @@ public class Score : MonoBehaviour {
     /// </summary>
     public void Update () {
         if(Time.frameCount % 11 == 0) {
-            value = GlobalScript.g_score;
-            if(value != val)
+            if(GlobalScript.g_score != val)
             {
-                val = value;
+                val = GlobalScript.g_score;
                 //改变场景中的分数
                 txt.text = GlobalScript.g_score.ToString();
                 //最中的分数值播放声音
